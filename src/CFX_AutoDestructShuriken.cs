@@ -1,0 +1,34 @@
+using UnityEngine;
+using System.Collections;
+
+[RequireComponent(typeof(ParticleSystem))]
+public class CFX_AutoDestructShuriken : MonoBehaviour
+{
+	public bool OnlyDeactivate;
+	
+	void OnEnable()
+	{
+		// Restarted each time the object is re-enabled, which matters when OnlyDeactivate keeps
+		// the object for reuse.
+		StartCoroutine("CheckIfAlive");
+	}
+	
+	IEnumerator CheckIfAlive ()
+	{
+		while(true)
+		{
+			yield return new WaitForSeconds(0.5f);
+			// Polled every half second. IsAlive(true) also counts child particle systems.
+			if(!GetComponent<ParticleSystem>().IsAlive(true))
+			{
+				if(OnlyDeactivate)
+				{
+					gameObject.SetActive(false);
+				}
+				else
+					GameObject.Destroy(gameObject);
+				break;
+			}
+		}
+	}
+}

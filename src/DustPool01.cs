@@ -1,0 +1,37 @@
+using UnityEngine;
+
+public class DustPool01 : MonoBehaviour
+{
+
+    public GameObject[] dustPool;
+    public int counter;
+    // Use this for initialization
+    void Start()
+    {
+        counter = 0;
+        while (counter < 5)
+        {
+            counter ++;
+        }
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Pressing A moves counter on only while the slot it points at is active.
+        if(PRIDALIN.InputX.GetKeyDown(KeyCode.A) && dustPool[counter].activeSelf)
+        {
+            counter++;
+            print("Counter" + counter);
+        }
+
+    }
+
+    /// <summary>
+    /// Always turns off slot 0, whatever counter holds.
+    /// </summary>
+    void DisableParticle()
+    {
+        dustPool[0].SetActive(false);
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class SoundOff : MonoBehaviour 
+{
+
+	// Use this for initialization
+	void Start () 
+	{
+	
+	}
+
+}
