@@ -1,0 +1,8 @@
+using UnityEngine;
+
+static class BootScene
+{
+	public static void Build()
+	{
+	}
+}

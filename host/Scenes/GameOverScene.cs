@@ -1,0 +1,8 @@
+using UnityEngine;
+
+static class GameOverScene
+{
+	public static void Build()
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+static class HomeScene
+{
+	public static void Build()
+	{
+	}
+}

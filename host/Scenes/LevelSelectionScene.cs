@@ -1,0 +1,8 @@
+using UnityEngine;
+
+static class LevelSelectionScene
+{
+	public static void Build()
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+static class PlayScene
+{
+	public static void Build()
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+static class SandboxScene
+{
+	public static void Build()
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+static class ShopScene
+{
+	public static void Build()
+	{
+	}
+}
