@@ -160,6 +160,7 @@ public class WeaponDetail : MonoBehaviour {
 		SetCurrentWeaponCoin();
 		
 		WeaponTextManage();
+		UnLockedWeapon();
 	}//eof
 	
 	//it is called from WeaponSelect.cs
