@@ -22,6 +22,9 @@ static class Play
 	public static string RunWith(string prefsPath, params string[] commands)
 	{
 		ResetStatics();
+		// Without a feed of the test's own, the promotion request goes to a closed loopback port.
+		if (Environment.GetEnvironmentVariable("http_proxy") == null)
+			Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:9");
 		log.Clear();
 		Engine.Output = line => log.AppendLine(line);
 		Player.Start(prefsPath ?? Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N") + ".prefs"));
