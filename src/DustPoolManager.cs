@@ -111,7 +111,7 @@ public class DustPoolManager : MonoBehaviour
 			// make the name the same as the one in thePrefabsPool array index
 			GORef.name = DustStaticPrefabs[ListIndex].name;
 			// add the component that holds the pool index
-			GORef.AddComponent<ObjectProperties>().ListIndex = ListIndex;
+			GORef.AddComponent<DustProperties>().ListIndex = ListIndex;
 			// set the GO to active as determined by the passed in bool
 			GORef.SetActive(active);
 			// return the game object back to the call
@@ -134,6 +134,6 @@ public class DustPoolManager : MonoBehaviour
 		// set the game object to disable
 		g.SetActive(false);
 		// put the game object back into the pool
-		DustPool[g.GetComponent<ObjectProperties>().ListIndex].Add(g);
+		DustPool[g.GetComponent<DustProperties>().ListIndex].Add(g);
 	}
 }

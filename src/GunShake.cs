@@ -42,12 +42,12 @@ public class GunShake : MonoBehaviour
     }
 
 
-    void DisableWeaponShake()
+    void DisableEmptyWeaponShake()
     {
         this.enabled = false;
     }
 
-    void EnableWeaponShake()
+    void EnableEmptyWeaponShake()
     {
         this.enabled = true;
     }

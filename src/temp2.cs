@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Plays weapon change, reload and breathing clips from the shared weapon state.
+/// Plays weapon change, reload, firing and breathing clips from the shared weapon state.
 /// </summary>
 public class temp2 : MonoBehaviour {
 public GameObject ControllerScript;
@@ -43,6 +43,18 @@ public GameObject ControllerScript;
 		if (!GetComponent<Animation> ().IsPlaying ("Reload") && !GetComponent<Animation> ().IsPlaying ("weaponchange")) {
 			GetComponent<Animation>().CrossFade("Breathing");
 		}
+	}
+
+	void PlayFireAnimation () {
+		GetComponent<Animation>().Play("Firing");
+	}
+
+	void PlayReloadAnimation () {
+		GetComponent<Animation>().CrossFade("Reload");
+	}
+
+	void PlayWeaponChangeAnimation () {
+		GetComponent<Animation>().Play("weaponchange");
 	}
 
 }
