@@ -20,7 +20,9 @@ public static class Player
 		Screen.SetResolution(800, 480, true);
 		Scenes.Register();
 		Application.LoadLevel(0);
-		Engine.Frame();
+		// Scene 0 leads on to the home menu by itself.
+		for (int i = 0; i < 10 && Application.loadedLevel == 0; i++)
+			Engine.Frame();
 	}
 
 	/// <summary>Runs one command (at least one frame); false on quit.</summary>
@@ -90,9 +92,11 @@ public static class Player
 			Engine.Frame();
 	}
 
-	/// <summary>Mouse pressed at the point for one frame, released the next.</summary>
+	/// <summary>Mouse moved to the point, pressed there for one frame, released the next.</summary>
 	static void Press(Vector3 at)
 	{
+		Input.SetMouse(at, false);
+		Engine.Frame();
 		Input.SetMouse(at, true);
 		Engine.Frame();
 		Input.SetMouse(at, false);
