@@ -128,11 +128,9 @@ namespace UnityEngine
 			}
 			return null;
 		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
-		public static GameObject FindGameObjectWithTag(string tag) { return FindWithTag(tag); }
-		public static GameObject[] FindGameObjectsWithTag(string tag)
+		public static GameObject FindGameObjectWithTag(string tag)
 		{
-			return Engine.objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
+			return Engine.objects.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
 		}
 	}
 
@@ -175,8 +173,6 @@ namespace UnityEngine
 		}
 		public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.owner == (object)this); }
 		public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(i => i.owner == (object)this && i.method == methodName); }
-		public bool IsInvoking() { return Engine.invokes.Any(i => i.owner == (object)this); }
-		public bool IsInvoking(string methodName) { return Engine.invokes.Any(i => i.owner == (object)this && i.method == methodName); }
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartRoutine(this, routine, null); }
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
@@ -191,8 +187,6 @@ namespace UnityEngine
 			object[] args = m.GetParameters().Length == 0 ? null : new[] { Engine.Convert(value, m.GetParameters()[0].ParameterType) };
 			return Engine.StartRoutine(this, (IEnumerator)m.Invoke(this, args), methodName);
 		}
-		public void StopCoroutine(string methodName) { Engine.StopRoutines(c => c.owner == this && c.method == methodName); }
-		public void StopAllCoroutines() { Engine.StopRoutines(c => c.owner == this); }
 	}
 
 	public class Transform : Component, IEnumerable
@@ -244,9 +238,7 @@ namespace UnityEngine
 			if (!Engine.building) Engine.Sync(gameObject);
 		}
 		public Transform root { get { return parentField == null ? this : parentField.root; } }
-		public int childCount { get { return children.Count; } }
 		public int GetChildCount() { return children.Count; }
-		public Transform GetChild(int index) { return children[index]; }
 		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
 		public Transform Find(string name)
@@ -284,7 +276,6 @@ namespace UnityEngine
 			position = point + q * (position - point);
 			rotation = q * rotation;
 		}
-		public void LookAt(Vector3 worldPosition) { if (worldPosition != position) rotation = Quaternion.LookRotation(worldPosition - position, Vector3.up); }
 
 		internal List<GameObject> Subtree()
 		{

@@ -430,7 +430,6 @@ namespace UnityEngine
 			return false;
 		}
 		public static void OpenURL(string url) { Engine.Output("OpenURL: " + url); }
-		public static void Quit() { Engine.Output("Application.Quit"); }
 	}
 
 	public static class Debug

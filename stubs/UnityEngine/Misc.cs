@@ -166,19 +166,10 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
-		public float volume = 1;
-		public bool mute, loop;
-		bool playing;
-		public bool isPlaying { get { return playing && enabled && gameObject.activeInHierarchy; } }
-		public void Play() { if (Emit(clip)) playing = true; }
-		public void Stop() { playing = false; }
-		public void PlayOneShot(AudioClip clip) { Emit(clip); }
-		bool Emit(AudioClip c)
+		public void PlayOneShot(AudioClip clip)
 		{
-			if (c == null || !enabled || !gameObject.activeInHierarchy) return false;
-			Engine.Output("Sound: " + c.name + " (volume " + Fmt.G(AudioListener.volume) + ")");
-			return true;
+			if (clip != null && enabled && gameObject.activeInHierarchy)
+				Engine.Output("Sound: " + clip.name + " (volume " + Fmt.G(AudioListener.volume) + ")");
 		}
 	}
 

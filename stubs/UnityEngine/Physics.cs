@@ -31,7 +31,6 @@ namespace UnityEngine
 
 	public class CharacterController : Collider
 	{
-		public bool isGrounded { get { return transform.position.y <= 0; } }
 		public void Move(Vector3 motion)
 		{
 			Vector3 p = transform.position + motion;
@@ -194,10 +193,6 @@ namespace UnityEngine
 		bool hasTarget;
 		public Vector3 destination { get { return hasTarget ? target : transform.position; } set { SetDestination(value); } }
 		public bool SetDestination(Vector3 target) { this.target = target; hasTarget = true; return true; }
-		public float remainingDistance
-		{
-			get { Vector3 d = destination - transform.position; d.y = 0; return d.magnitude; }
-		}
 
 		internal static void WalkAll()
 		{

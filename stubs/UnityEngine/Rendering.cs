@@ -66,18 +66,13 @@ namespace UnityEngine
 	public class ParticleSystem : Component
 	{
 		public float duration = 1;
-		public bool loop, enableEmission = true;
+		public bool enableEmission = true;
 		bool playing;
 		float time;
-		public bool isPlaying { get { return playing; } }
-		public void Play() { Play(true); }
 		public void Play(bool withChildren)
 		{
 			foreach (ParticleSystem p in Family(withChildren)) { p.playing = true; p.time = 0; }
 		}
-		public void Stop() { Stop(true); }
-		public void Stop(bool withChildren) { foreach (ParticleSystem p in Family(withChildren)) p.playing = false; }
-		public bool IsAlive() { return IsAlive(true); }
 		public bool IsAlive(bool withChildren) { return Family(withChildren).Any(p => p.playing); }
 		IEnumerable<ParticleSystem> Family(bool withChildren)
 		{
@@ -87,11 +82,9 @@ namespace UnityEngine
 		{
 			if (!playing) return;
 			time += dt;
-			if (!loop && time >= duration) playing = false;
+			if (time >= duration) playing = false;
 		}
 	}
-
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
 
 	public class AnimationClip : Object
 	{
@@ -104,7 +97,6 @@ namespace UnityEngine
 		public string name;
 		public float speed = 1, time;
 		public bool enabled;
-		public WrapMode wrapMode;
 		public float length { get { return clip.length; } }
 		internal AnimationState Copy() { return (AnimationState)MemberwiseClone(); }
 	}
@@ -112,13 +104,11 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		List<AnimationState> states = new List<AnimationState>();
-		public AnimationClip clip;
 
 		public void AddClip(AnimationClip clip, string newName)
 		{
 			states.RemoveAll(s => s.name == newName);
 			states.Add(new AnimationState { clip = clip, name = newName });
-			if (this.clip == null) this.clip = clip;
 		}
 		public AnimationState this[string name] { get { return states.FirstOrDefault(s => s.name == name); } }
 
@@ -134,7 +124,6 @@ namespace UnityEngine
 			s.enabled = true;
 			s.time = 0;
 		}
-		public bool Play() { return clip != null && Play(clip.name); }
 		public bool Play(string animation)
 		{
 			AnimationState s = Find(animation);
@@ -151,7 +140,6 @@ namespace UnityEngine
 			else Start(s);
 		}
 		public void Stop() { foreach (AnimationState s in states) { s.enabled = false; s.time = 0; } }
-		public bool isPlaying { get { return states.Any(s => s.enabled); } }
 		public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.enabled; }
 
 		internal void Advance(float dt)
@@ -161,9 +149,6 @@ namespace UnityEngine
 			{
 				if (!s.enabled) continue;
 				s.time += dt * s.speed;
-				WrapMode w = s.wrapMode;
-				if (w == WrapMode.Loop || w == WrapMode.PingPong) continue;
-				if (w == WrapMode.ClampForever) { if (s.time > s.length) s.time = s.length; continue; }
 				if (s.time >= s.length || s.time < 0) { s.enabled = false; s.time = 0; }
 			}
 		}
