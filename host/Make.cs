@@ -16,11 +16,18 @@ static class Make
 		return go;
 	}
 
-	/// <summary>A clickable object: a blank renderer and a box collider of its scale.</summary>
-	public static GameObject Button(string name, Transform parent = null, float x = 0, float y = 0, float z = 0)
+	/// <summary>A picture: an object with a blank renderer and no collider.</summary>
+	public static GameObject Picture(string name, Transform parent = null, float x = 0, float y = 0, float z = 0)
 	{
 		GameObject go = Obj(name, parent, x, y, z);
 		go.AddComponent<MeshRenderer>().material = Mat(name);
+		return go;
+	}
+
+	/// <summary>A clickable object: a blank renderer and a box collider of its scale.</summary>
+	public static GameObject Button(string name, Transform parent = null, float x = 0, float y = 0, float z = 0)
+	{
+		GameObject go = Picture(name, parent, x, y, z);
 		go.AddComponent<BoxCollider>();
 		return go;
 	}

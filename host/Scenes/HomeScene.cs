@@ -29,11 +29,11 @@ static class HomeScene
 		SettingRotate setting = menu.SettingBtn.AddComponent<SettingRotate>();
 		setting.Speed = 90;
 		setting.MusicBtn = menu.MusicBtn;
-		menu.LoadingBar = ShopScene.Picture("LoadingBar", null, 0, -4, 10);
+		menu.LoadingBar = Make.Picture("LoadingBar", null, 0, -4, 10);
 		menu.LoadingBar.transform.localScale = menu.XFactor = new Vector3(0.2f, 0.05f, 1);
-		menu.HiddenMask = ShopScene.Picture("Mask", null, 0, 0, 12);
+		menu.HiddenMask = Make.Picture("Mask", null, 0, 0, 12);
 		menu.HiddenMask.transform.localScale = new Vector3(20, 12, 0.1f);
-		menu.Skull = ShopScene.Picture("Skull", null, 0, 1, 10);
+		menu.Skull = Make.Picture("Skull", null, 0, 1, 10);
 		menu.progressText = Make.Text("LoadingText", menu.Skull.transform, "", 0, -4, 0);
 		// Hidden in the scene as their scripts' Start would hide them, so a first look shows the menu.
 		foreach (GameObject hidden in new[] { menu.LoadingBar, menu.HiddenMask, menu.Skull })
@@ -49,7 +49,7 @@ static class HomeScene
 		popup.MoreGamePopup = Make.Obj("MoreGamePopup", null, 0, 0, 8);
 		popup.TargetPosition = Make.Obj("PopUpTarget", null, 0, 0, 8).transform;
 		Transform panel = popup.MoreGamePopup.transform;
-		popup.TranspernetBG = ShopScene.Picture("TranspernetBG", panel, 0, 0, 0.5f);
+		popup.TranspernetBG = Make.Picture("TranspernetBG", panel, 0, 0, 0.5f);
 		popup.TranspernetBG.transform.localScale = new Vector3(16, 10, 0.1f);
 		popup.GameNameParent = Make.Obj("GameNameParent", panel, 0, 1, -0.1f).transform;
 		popup.myGameName = Make.Text("GameName", popup.GameNameParent);

@@ -20,11 +20,11 @@ static class LevelSelectionScene
 		selection.BackBtn = Make.Button("Back", null, -8, 4.5f, 10);
 		selection.CurrentCoinsText = Make.Text("CoinText", null, "", 6, 4.5f, 10);
 		selection.progressText = Make.Text("LoadingText", null, "", 0, -3.5f, 10);
-		selection.LoadingBar = ShopScene.Picture("LoadingBar", null, 0, -4.5f, 10);
+		selection.LoadingBar = Make.Picture("LoadingBar", null, 0, -4.5f, 10);
 		selection.LoadingBar.transform.localScale = new Vector3(0.5f, 0.2f, 1);
 		selection.XFactor = new Vector3(0.5f, 0.2f, 1);
-		selection.Skull = ShopScene.Picture("Skull", null, 0, -2, 10);
-		selection.hiddenMask = ShopScene.Picture("Mask", null, 0, 0, 12);
+		selection.Skull = Make.Picture("Skull", null, 0, -2, 10);
+		selection.hiddenMask = Make.Picture("Mask", null, 0, 0, 12);
 		Make.Obj("MoreManager").AddComponent<LevelMoreManager>().More = Make.Button("More", null, 8, 4.5f, 10).GetComponent<Renderer>();
 	}
 }

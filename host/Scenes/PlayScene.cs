@@ -256,7 +256,7 @@ static class PlayScene
 	/// <summary>A blank picture; size scales it as a screen-wide panel.</summary>
 	static GameObject Picture(string name, Transform parent, float x = 0, float y = 0, float z = 0, float size = 1)
 	{
-		GameObject go = ShopScene.Picture(name, parent, x, y, z);
+		GameObject go = Make.Picture(name, parent, x, y, z);
 		if (size != 1)
 			go.transform.localScale = new Vector3(size, size * 0.6f, 1);
 		return go;

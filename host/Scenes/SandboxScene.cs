@@ -24,18 +24,18 @@ static class SandboxScene
 		foreach (var (prefab, preAlloc, maxStore, delay) in new[] { ("Spark", 3, 5, 5f), ("Smoke", 3, 5, 5f), ("Debris", 14, 10, 1f) })
 		{
 			PoolObject pool = On<PoolObject>(prefab + "Pool", prefab == "Debris" ? null : goPool.transform);
-			pool.Prefab = Shown(prefab, prefabs);
+			pool.Prefab = Make.Picture(prefab, prefabs);
 			pool.PreAlloc = preAlloc;
 			pool.MaxStore = maxStore;
 			pool.DestroyDelay = delay;
 			if (prefab != "Debris")
 				goPool.PoolCollection.Add(pool);
 		}
-		On<ObjectPoolng>().prefab = Shown("Orb", prefabs);
+		On<ObjectPoolng>().prefab = Make.Picture("Orb", prefabs);
 		DustPool01 dust = On<DustPool01>();
 		dust.dustPool = new GameObject[5];
 		for (int i = 0; i < 5; i++)
-			dust.dustPool[i] = Shown("Dust" + i, dust.transform, i);
+			dust.dustPool[i] = Make.Picture("Dust" + i, dust.transform, i);
 
 		// Effects: a thread-fix root starts its child systems a frame late; the burst destroys itself when
 		// done (then its root, left with no children, goes too); the fade only deactivates.
@@ -49,7 +49,7 @@ static class SandboxScene
 			if (!onlyDeactivate)
 				parent.AddComponent<CFX_AutodestructWhenNoChildren>();
 		}
-		GameObject spinner = Shown("Spinner", null, 0, 0, 5);
+		GameObject spinner = Make.Picture("Spinner", null, 0, 0, 5);
 		spinner.AddComponent<CFX2_AutoRotate>();
 		On<CFX_Demo_RandomDir>();
 		On<CFX_Demo_RotateCamera>("OrbitCam", null, 0, 5, -5).rotationCenter = spinner.transform;
@@ -62,7 +62,7 @@ static class SandboxScene
 		Transform gunHolder = Make.Obj("Guns").transform;
 		GameObject[] guns = new GameObject[6];
 		for (int i = 0; i < guns.Length; i++)
-			guns[i] = Shown("Gun" + i, gunHolder, i);
+			guns[i] = Make.Picture("Gun" + i, gunHolder, i);
 		WeaponSwitch weaponSwitch = On<WeaponSwitch>();
 		weaponSwitch.Guns = guns;
 		weaponSwitch.GunList = new List<GameObject>(guns);
@@ -87,15 +87,15 @@ static class SandboxScene
 		rayGun.AddComponent<LineRenderer>();
 		rayGun.AddComponent<RayGun>().lineMaterial = Make.Mat("Laser");
 		rayCastCollision caster = On<rayCastCollision>("RayCaster", null, 0, 1, 0);
-		caster.hitDust = Shown("HitDust");
+		caster.hitDust = Make.Picture("HitDust");
 		caster.hitDust.SetActive(false);
 
 		// Materials, sound messages, text scaling.
 		Material[] weaponMaterials = { Make.Mat("Pistol"), Make.Mat("MachineGun"), Make.Mat("Revolver") };
-		WeaponMat weaponMat = Shown("WeaponMat").AddComponent<WeaponMat>();
+		WeaponMat weaponMat = Make.Picture("WeaponMat").AddComponent<WeaponMat>();
 		weaponMat.WeaponMaterialSet = weaponMaterials;
 		weaponMat.CurrentWeapon = 2;
-		Shown("WeaponMeterial").AddComponent<WeaponMeterial>().WeaponMaterialSet = weaponMaterials;
+		Make.Picture("WeaponMeterial").AddComponent<WeaponMeterial>().WeaponMaterialSet = weaponMaterials;
 		On<BroadCaster>().gameObject.AddComponent<AudioSource>();
 		TextMesh patched = Make.Text("PatchedText", null, "Sandbox");
 		patched.fontSize = 40;
@@ -114,13 +114,5 @@ static class SandboxScene
 	static T On<T>(string name = null, Transform parent = null, float x = 0, float y = 0, float z = 0) where T : Component
 	{
 		return Make.Obj(name ?? typeof(T).Name, parent, x, y, z).AddComponent<T>();
-	}
-
-	/// <summary>An object with a blank renderer (the pools need one on everything they store).</summary>
-	static GameObject Shown(string name, Transform parent = null, float x = 0, float y = 0, float z = 0)
-	{
-		GameObject go = Make.Obj(name, parent, x, y, z);
-		go.AddComponent<MeshRenderer>().material = Make.Mat(name);
-		return go;
 	}
 }

@@ -37,7 +37,7 @@ static class ShopScene
 		shop.WeaponShowcase = new GameObject[24];
 		for (int i = 0; i < 24; i++)
 		{
-			GameObject weapon = Picture(Names[i], showcase);
+			GameObject weapon = Make.Picture(Names[i], showcase);
 			weapon.tag = Tags[i];
 			weapon.AddComponent<WeaponRotate>().rotationSpeed = 30;
 			weapon.SetActive(false);
@@ -52,7 +52,7 @@ static class ShopScene
 		detail.Coins = Make.Text("Coins", panel.transform, "", 0, 0);
 		detail.CurrentWeapStatus = Make.Text("CurrentWeapStatus", panel.transform, "", 0, -1);
 		detail.CollectedCoins = Make.Text("CollectedCoins", null, "", 6, 4.5f, 10);
-		detail.LockBox = Picture("LockBox", null, 3, -2.5f, 9.5f);
+		detail.LockBox = Make.Picture("LockBox", null, 3, -2.5f, 9.5f);
 		GameObject inventory = Make.Button("inventory", null, 3, -2.5f, 10);
 		inventory.SetActive(false);
 
@@ -69,19 +69,11 @@ static class ShopScene
 		shop.PreButton = Make.Button("Prevoius", null, -7, 0, 10);
 		shop.Back = Make.Button("Back", null, -8, 4.5f, 10);
 		shop.progressText = Make.Text("LoadingText", null, "", 0, -3.5f, 10);
-		shop.LoadingBar = Picture("LoadingBar", null, 0, -4.5f, 10);
+		shop.LoadingBar = Make.Picture("LoadingBar", null, 0, -4.5f, 10);
 		shop.LoadingBar.transform.localScale = new Vector3(0, 0.2f, 1);
 		shop.XFactor2 = new Vector3(0, 0.2f, 1);
 
 		Make.Obj("MoreManager").AddComponent<WeaponMoreManager>().More = Make.Button("More", null, 8, 4.5f, 10).GetComponent<Renderer>();
 		Make.Obj("DisableAdd").AddComponent<DisableAdd>();
-	}
-
-	/// <summary>A picture: an object with a blank renderer and no collider.</summary>
-	public static GameObject Picture(string name, Transform parent = null, float x = 0, float y = 0, float z = 0)
-	{
-		GameObject go = Make.Obj(name, parent, x, y, z);
-		go.AddComponent<MeshRenderer>().material = Make.Mat(name);
-		return go;
 	}
 }
