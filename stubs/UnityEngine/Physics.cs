@@ -10,23 +10,15 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public bool isTrigger;
-		internal virtual Vector3 BoxSize { get { return Vector3.one; } }
-		internal virtual Vector3 BoxCenter { get { return Vector3.zero; } }
 		internal bool Live { get { return enabled && !destroyed && gameObject.activeInHierarchy; } }
 		internal void Box(out Vector3 min, out Vector3 max)
 		{
-			Vector3 s = transform.lossyScale, half = Vector3.Scale(s, BoxSize) * 0.5f;
-			half = new Vector3(Math.Abs(half.x), Math.Abs(half.y), Math.Abs(half.z));
-			Vector3 c = transform.position + Vector3.Scale(s, BoxCenter);
+			Vector3 s = transform.lossyScale, half = new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)) * 0.5f;
+			Vector3 c = transform.position;
 			min = c - half; max = c + half;
 		}
 	}
-	public class BoxCollider : Collider
-	{
-		public Vector3 size = Vector3.one, center;
-		internal override Vector3 BoxSize { get { return size; } }
-		internal override Vector3 BoxCenter { get { return center; } }
-	}
+	public class BoxCollider : Collider { }
 	public class CapsuleCollider : Collider { }
 
 	public class CharacterController : Collider

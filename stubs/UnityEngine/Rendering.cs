@@ -38,7 +38,7 @@ namespace UnityEngine
 				TextMesh text = GetComponent<TextMesh>();
 				if (text == null) return new Bounds(transform.position, new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)));
 				string[] lines = (text.text ?? "").Split('\n');
-				float unit = 0.1f * text.characterSize * (text.fontSize == 0 ? 13 : text.fontSize) / 13f;
+				float unit = 0.1f * (text.fontSize == 0 ? 13 : text.fontSize) / 13f;
 				return new Bounds(transform.position, new Vector3(lines.Max(l => l.Length) * unit * Math.Abs(s.x), lines.Length * unit * Math.Abs(s.y), 0));
 			}
 		}
@@ -59,7 +59,6 @@ namespace UnityEngine
 	{
 		public string text = "";
 		public int fontSize;
-		public float characterSize = 1;
 		public Color color = Color.white;
 	}
 
