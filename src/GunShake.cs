@@ -42,12 +42,12 @@ public class GunShake : MonoBehaviour
     }
 
 
-    void DisableEmptyWeaponShake()
+    void DisableWeaponShake()
     {
         this.enabled = false;
     }
 
-    void EnableEmptyWeaponShake()
+    void EnableWeaponShake()
     {
         this.enabled = true;
     }

@@ -48,12 +48,11 @@ public class ZombyDamegeR : MonoBehaviour {
 					}else if(this.gameObject.name =="003Zombie" || this.gameObject.name =="006Zombie"){
 						GetComponent<Animation>().CrossFade("die01");
 					}
-					// Disabling AI, collider, agent and this script stops movement, further hits
-					// and updates while the death clip plays.
+					// Disabling AI, collider and agent stops movement and further hits while the
+					// death clip plays.
 					GetComponent<ZombieAI>().enabled = false;
 					GetComponent<CapsuleCollider>().enabled = false;
 					GetComponent<NavMeshAgent>().enabled = false;
-					GetComponent<ZombyDamegeR>().enabled =false ;
 					Invoke("IncrementCounter" , 2.6f );
 					// Runs after the counter at 2.6s, giving the death animation time to play
 					// before the object is hidden.

@@ -169,7 +169,7 @@ static class PlayScene
 			agent.stoppingDistance = 2.5f;
 			zombie.AddComponent<CapsuleCollider>();
 			zombie.AddComponent<ZombieAI>().Agent = agent;
-			zombie.AddComponent<ZombieAnimation>();
+			zombie.AddComponent<ZombieAnimation>().Distance = 9999; // far away until its first check
 			ZombyDamegeR damage = zombie.AddComponent<ZombyDamegeR>();
 			damage.ZombiesHealth = 10;
 			damage.ZombieSpot = Picture("ZombieSpot", zombie.transform, 0, 0.6f, 0);
@@ -220,7 +220,9 @@ static class PlayScene
 
 		// ---- level props ----
 		Make.Button("Wall", null, 0, 0, 30).transform.localScale = new Vector3(60, 40, 1);
-		Picture("Door", null, 0, 0, -14).AddComponent<OpenDoor>().Player = player.transform;
+		OpenDoor door = Picture("Door", null, 0, 0, -14).AddComponent<OpenDoor>();
+		door.Player = player.transform;
+		door.Distance = 9999;
 		GameObject fence = Make.Button("Fence", null, -15, 0, -15);
 		fence.AddComponent<ColliderOff>().MinDiatance = 100;
 		Make.Obj("PlayerPosition").AddComponent<PlayerPosition>();

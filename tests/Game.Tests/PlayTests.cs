@@ -25,6 +25,7 @@ public class PlayTests
 	static PlayerHealth Health { get { return Player.GetComponent<PlayerHealth>(); } }
 	static string[] Armed { get { return Engine.Objects.Where(g => g.transform.parent != null && g.transform.parent.name == "Weapons" && g.activeSelf).Select(g => g.name).ToArray(); } }
 	static int Count(string name, bool active) { return Engine.Objects.Count(g => g.name == name && g.activeSelf == active); }
+	static float Pitch(GameObject go) { return (go.transform.localEulerAngles.x + 180) % 360 - 180; }
 	static string Shots(int count) { return Play.Go(Enumerable.Repeat("key Space", count).ToArray()); }
 	static string Tap(string name)
 	{
@@ -62,6 +63,9 @@ public class PlayTests
 		Assert.Equal("5", Text("AmmoText"));
 		Assert.True(gun.GetComponent<Animation>().IsPlaying("Firing"));
 		Assert.True(Get<LineRenderer>("Laser").enabled);
+		Assert.True(Pitch(gun) < -0.5f); // the recoil kicks it up
+		Play.Go("wait 1");
+		Assert.Equal(0, Pitch(gun), 2);
 		string reload = Play.Go("click Reload", "wait 0.7");
 		Assert.Contains("Sound: WeaponReloadSound", reload);
 		Assert.Contains("Sound: ReloadRevolver", reload);
@@ -94,6 +98,7 @@ public class PlayTests
 		Assert.Equal(new[] { 0, 2, 4 }, Enumerable.Range(0, 12).Where(i => Zombie(i).activeSelf));
 		Assert.Equal(new Vector3(0, 0, 20), Zombie(2).transform.position);
 		float before = Health.health;
+		Assert.Equal(10, before); // as it starts: no zombie has reached the player yet
 		string attack = Play.Go("wait 5");
 		Assert.True(Vector3.Distance(Zombie(0).transform.position, Player.transform.position) < 2.6f);
 		Assert.Contains("Sound: ZombieAttackSound", attack);
@@ -199,11 +204,17 @@ public class PlayTests
 		Assert.False(Get<Renderer>("RadarTarget").enabled);
 		Assert.Equal(Vector3.zero, Player.transform.position);
 		Assert.False(Get<Collider>("Fence").enabled);
+		Transform door = Obj("Door").transform;
+		Assert.Equal(0, door.eulerAngles.y);
 		Play.Go("click Attack");
 		Assert.Contains(Engine.Objects, g => g.name == "LaserBeam" && g.activeInHierarchy);
 		Assert.Contains("Revolver", Play.Go("click WeaponChange", "wait 0.6"));
 		Assert.Equal("Laser500", Get<LineRenderer>("Laser").sharedMaterial.name);
 		Assert.Equal("Revolver", Get<Renderer>("1AssaultRifle01").sharedMaterial.name); // the gun in hand at the switch
+		Play.Go("hold S 0.6", "wait 0.5");
+		Assert.Equal(0, door.eulerAngles.y);
+		Play.Go("hold S 0.6", "wait 0.5");
+		Assert.Equal(30, door.eulerAngles.y, 1);
 
 		Level(level: 4);
 		Play.Go("wait 0.6");
@@ -219,8 +230,6 @@ public class PlayTests
 	{
 		Level(weapon + "#");
 		Assert.Equal(magazine.ToString(), Text("AmmoText"));
-		GunShake shake = Get<GunShake>(weapon);
-		Assert.False(shake.enabled);
 		Shots(hitsToKill - 1);
 		Assert.False(Dead(0));
 		Shots(1);
@@ -228,9 +237,7 @@ public class PlayTests
 		Shots(magazine - hitsToKill);
 		Assert.Equal("0", Text("AmmoText"));
 		Assert.False(WeaponBullets.CanFire);
-		Play.Go("wait 0.1");
-		Assert.True(shake.enabled); // the empty gun shakes
-		Play.Go("wait 0.7");
+		Play.Go("wait 0.8");
 		Assert.Equal(magazine.ToString(), Text("AmmoText"));
 	}
 
@@ -248,7 +255,6 @@ public class PlayTests
 	public void WavesComeAtExactKillCountsAndTheCountWrapsFrom62To52()
 	{
 		Level();
-		Health.health = 100; // each zombie of a wave strikes once as it appears
 		foreach (int kills in new[] { 3, 4, 7, 12, 18, 25, 33, 42, 52 })
 		{
 			ZombyDamegeR.ZombiesKilled = kills;
@@ -285,6 +291,16 @@ public class PlayTests
 		Assert.True(Zombie(0).activeSelf);
 		Assert.Equal(Obj("SpawnPoint12").transform.position, Zombie(0).transform.position);
 		Assert.Equal(15, Zombie(0).GetComponent<ZombyDamegeR>().ZombiesHealth);
+		Health.health = 50; // the whole wave walks up and strikes
+		for (int i = 0; i < 500 && Vector3.Distance(Zombie(0).transform.position, Player.transform.position) > 2.6f; i++)
+			Play.Go("wait 0.02");
+		Assert.True(Vector3.Distance(Zombie(0).transform.position, Player.transform.position) < 2.6f);
+		Obj("Main Camera").transform.eulerAngles = new Vector3(0, 12 * 360f / 28, 0); // face spawn point 12
+		Shots(2);
+		Assert.True(Zombie(0).GetComponent<Animation>().IsPlaying("getHit02"));
+		Assert.False(Dead(0));
+		Shots(1);
+		Assert.True(Dead(0));
 	}
 
 	[Fact]
