@@ -81,6 +81,8 @@ public static class Player
 		return true;
 	}
 
+	static string Number(float value) { return value.ToString("0.###", CultureInfo.InvariantCulture); }
+
 	static int Steps(float seconds)
 	{
 		return Math.Max(1, (int)Math.Round(seconds / Engine.FrameStep));
@@ -126,6 +128,8 @@ public static class Player
 	static void Drag(Vector3 from, Vector3 to, float seconds)
 	{
 		int steps = Steps(seconds);
+		Input.SetMouse(from, false);
+		Engine.Frame();
 		for (int i = 0; i <= steps; i++)
 		{
 			Input.SetMouse(Vector3.Lerp(from, to, (float)i / steps), true);
@@ -138,32 +142,41 @@ public static class Player
 	/// <summary>A press on the named object, through the highest enabled camera that has it on screen.</summary>
 	static void Click(string target)
 	{
-		IEnumerable<Camera> cameras = Engine.Objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Camera>())
-			.Where(c => c != null && c.enabled).OrderByDescending(c => c.depth).ToList();
 		foreach (GameObject go in Engine.Objects)
 		{
 			Collider collider = go.GetComponent<Collider>();
-			if (go.name != target || !go.activeInHierarchy || collider == null || !collider.enabled)
-				continue;
-			foreach (Camera camera in cameras)
+			Vector3? at = collider != null && collider.enabled && go.name == target ? OnScreen(go) : null;
+			if (at.HasValue)
 			{
-				Vector3 at = camera.WorldToScreenPoint(go.transform.position);
-				if (at.z > 0 && at.x >= 0 && at.x <= Screen.width && at.y >= 0 && at.y <= Screen.height)
-				{
-					Press(new Vector3(at.x, at.y, 0));
-					return;
-				}
+				Press(new Vector3(at.Value.x, at.Value.y, 0));
+				return;
 			}
 		}
 		Engine.Output("no clickable " + target);
 		Engine.Frame();
 	}
 
-	/// <summary>What the screen holds: scene, visible texts, clickable objects, volume and saved prefs.</summary>
+	/// <summary>Where an active object shows through the highest enabled camera that has it on screen; null if none does.</summary>
+	static Vector3? OnScreen(GameObject go)
+	{
+		if (!go.activeInHierarchy)
+			return null;
+		IEnumerable<Camera> cameras = Engine.Objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Camera>())
+			.Where(c => c != null && c.enabled).OrderByDescending(c => c.depth);
+		foreach (Camera camera in cameras)
+		{
+			Vector3 at = camera.WorldToScreenPoint(go.transform.position);
+			if (at.z > 0 && at.x >= 0 && at.x <= Screen.width && at.y >= 0 && at.y <= Screen.height)
+				return at;
+		}
+		return null;
+	}
+
+	/// <summary>What the screen holds: scene, visible texts, clickable objects, pictures, volume and saved prefs.</summary>
 	static void Show()
 	{
 		Engine.Output("scene " + Application.loadedLevel + " " + Application.loadedLevelName);
-		List<string> buttons = new List<string>();
+		List<string> buttons = new List<string>(), pictures = new List<string>();
 		foreach (GameObject go in Engine.Objects.Where(g => g.activeInHierarchy))
 		{
 			TextMesh text = go.GetComponent<TextMesh>();
@@ -173,9 +186,14 @@ public static class Player
 			Collider collider = go.GetComponent<Collider>();
 			if (collider != null && collider.enabled && !collider.isTrigger)
 				buttons.Add(go.name);
+			if (text == null && renderer != null && renderer.enabled && OnScreen(go).HasValue)
+				pictures.Add("picture " + go.name + " " + (renderer.sharedMaterial != null ? renderer.sharedMaterial.name : "-") + " "
+					+ Number(go.transform.localScale.x) + " " + Number(go.transform.localScale.y));
 		}
 		foreach (string button in buttons.OrderBy(b => b, StringComparer.Ordinal))
 			Engine.Output("button " + button);
+		foreach (string picture in pictures.OrderBy(p => p, StringComparer.Ordinal))
+			Engine.Output(picture);
 		Engine.Output("volume " + AudioListener.volume.ToString(CultureInfo.InvariantCulture));
 		List<string> keys = new List<string>(prefKeys);
 		for (int i = 1; PlayerPrefs.HasKey(i.ToString()); i++)

@@ -119,6 +119,7 @@ namespace UnityEngine
 		}
 		void Start(AnimationState s)
 		{
+			if (!s.enabled) Engine.Output("Animation: " + gameObject.name + " " + s.name);
 			foreach (AnimationState o in states) if (o != s) { o.enabled = false; o.time = 0; }
 			s.enabled = true;
 			s.time = 0;

@@ -60,6 +60,7 @@ public class PlayTests
 		string shot = Play.Go("click Attack");
 		Assert.Contains("Sound: AttackSound", shot);
 		Assert.Contains("Sound: RevolverFire", shot);
+		Assert.Contains("Animation: 4SmallGun01 Firing", shot);
 		Assert.Equal("5", Text("AmmoText"));
 		Assert.True(gun.GetComponent<Animation>().IsPlaying("Firing"));
 		Assert.True(Get<LineRenderer>("Laser").enabled);
@@ -84,6 +85,8 @@ public class PlayTests
 		GameObject blood = Engine.Objects.Single(g => g.name == "BloodSplash.01" && g.activeSelf);
 		Assert.True(Vector3.Distance(blood.transform.position, Firing.NewHitPoint) < 0.01f);
 		Assert.Equal(Zombie(0).transform.position.z - 0.5f, Firing.NewHitPoint.z, 2);
+		Assert.Contains("picture BloodSplash.01 ", Play.Go("show"));
+		Assert.DoesNotContain("picture BloodSplash.01 ", Play.Go("wait 1.4", "show")); // back in its pool
 
 		Play.Go(TurnToWall, "click Attack");
 		Assert.Equal("Score: 10", Text("ScoreText"));
@@ -332,14 +335,9 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void PooledEffectsGoBackToTheirPools()
+	public void TheDustPoolGrowsOnDemandAndEveryDustComesBack()
 	{
 		Level("1AssaultRifle01#");
-		Play.Go("click Attack");
-		Assert.Equal(1, Count("BloodSplash.01", true));
-		Play.Go("wait 1.4");
-		Assert.Equal(0, Count("BloodSplash.01", true));
-
 		// Six shots in a second take the five pooled dusts and one made on demand; all come back.
 		Play.Go(TurnToWall, "wait 2");
 		Shots(6);
