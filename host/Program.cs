@@ -65,8 +65,9 @@ public static class Player
 			Frames(Steps(n[1]));
 		else if (name == "load" && count == 1 && numbers)
 		{
+			// The load happens at the end of one frame; the next one starts the new scene.
 			Application.LoadLevel((int)n[1]);
-			Engine.Frame();
+			Frames(2);
 		}
 		else if (name == "show" && count == 0)
 		{

@@ -32,10 +32,12 @@ static class SandboxScene
 				goPool.PoolCollection.Add(pool);
 		}
 		On<ObjectPoolng>().prefab = Make.Picture("Orb", prefabs);
+		// DustPool01 starts at slot 5: seven active slots and an inactive last one let key A step on twice, then stop.
 		DustPool01 dust = On<DustPool01>();
-		dust.dustPool = new GameObject[5];
-		for (int i = 0; i < 5; i++)
+		dust.dustPool = new GameObject[8];
+		for (int i = 0; i < 8; i++)
 			dust.dustPool[i] = Make.Picture("Dust" + i, dust.transform, i);
+		dust.dustPool[7].SetActive(false);
 
 		// Effects: a thread-fix root starts its child systems a frame late; the burst destroys itself when
 		// done (then its root, left with no children, goes too); the fade only deactivates.
@@ -54,9 +56,8 @@ static class SandboxScene
 		On<CFX_Demo_RandomDir>();
 		On<CFX_Demo_RotateCamera>("OrbitCam", null, 0, 5, -5).rotationCenter = spinner.transform;
 
-		// The encrypted-prefs check: the writer is built (and started) before the reader.
-		On<Test>("PrefsWriter");
-		On<Test>("PrefsReader").Fetch = true;
+		// The encrypted-prefs check: Fetch is ticked for a read run, once the prefs hold what a write run saved.
+		On<Test>("PrefsCheck").Fetch = PlayerPrefs.HasKey("StringKey");
 
 		// Debug keys and scratch scripts.
 		Transform gunHolder = Make.Obj("Guns").transform;

@@ -22,6 +22,8 @@ public class SandboxTests
 		return Play.Run(new[] { "wait 2", "click PRIDALINStartAlert_No_Btn", "load 7", "wait 0.1" }.Concat(commands).ToArray());
 	}
 
+	static string PrefsFile() { return Path.Combine(Path.GetTempPath(), "sandbox-" + Guid.NewGuid().ToString("N") + ".prefs"); }
+
 	static bool Exists(string name)
 	{
 		return Engine.Objects.Any(o => o.name == name);
@@ -30,9 +32,13 @@ public class SandboxTests
 	[Fact]
 	public void Job20_PoolsHandOutObjectsAndEffectsEndThemselves()
 	{
-		string log = Sandbox("key A", "key B");
+		string log = Sandbox("key A", "key A", "key A", "key B");
 		Assert.Contains("Counter1", log);
-		Assert.Equal(1, Count("Orb(Clone)", true));
+		Assert.Contains("Counter6", log); // DustPool01 steps on from slot 5 while its slot is active
+		Assert.Contains("Counter7", log);
+		Assert.DoesNotContain("Counter8", log);
+		Assert.DoesNotContain("Exception", log);
+		Assert.Equal(3, Count("Orb(Clone)", true));
 		Assert.Equal(1, Count("Debris", true));
 		Assert.Equal(13, Count("Debris", false));
 		Assert.NotNull(GameObject.Find("FxBurst"));
@@ -43,12 +49,21 @@ public class SandboxTests
 	}
 
 	[Fact]
-	public void Job21_EncryptedCheckPrintsTheValuesItWrote()
+	public void Job21_AWriteRunSavesTheValuesAndARunWithTheSamePrefsPrintsThem()
 	{
-		string log = Sandbox();
-		Assert.Contains("String : In the end", log);
-		Assert.Contains("Int : 534", log);
-		Assert.Contains("Float : 14.678", log);
+		string prefs = PrefsFile();
+		try
+		{
+			Assert.DoesNotContain("String :", Play.RunWith(prefs, "load 7"));
+			string log = Play.RunWith(prefs, "load 7");
+			Assert.Contains("String : In the end", log);
+			Assert.Contains("Int : 534", log);
+			Assert.Contains("Float : 14.678", log);
+		}
+		finally
+		{
+			File.Delete(prefs);
+		}
 	}
 
 	[Fact]
@@ -103,28 +118,23 @@ public class SandboxTests
 	public void ObjectPoolng_ActivatesAtMostFive()
 	{
 		string log = Sandbox(Enumerable.Repeat("key A", 7).ToArray());
-		Assert.Contains("Counter5", log);
-		Assert.DoesNotContain("Counter6", log);
 		Assert.Equal(5, Count("Orb(Clone)", true));
 		Assert.Equal(0, Count("Orb(Clone)", false));
 	}
 
 	[Fact]
-	public void EncryptedCheck_ReadsBackASavedRun_AndReportsAChangedStoredValueAsTampered()
+	public void EncryptedCheck_ReportsAChangedStoredValueAsTampered()
 	{
-		string prefs = Path.Combine(Path.GetTempPath(), "sandbox-" + Guid.NewGuid().ToString("N") + ".prefs");
+		string prefs = PrefsFile();
 		try
 		{
-			Play.RunWith(prefs, "wait 0.1", "load 7", "wait 0.1");
+			Play.RunWith(prefs, "load 7");
 			string stored = PlayerPrefs.GetString("IntKey");
 			string file = File.ReadAllText(prefs);
 			Assert.Contains(stored, file);
 			File.WriteAllText(prefs, file.Replace(stored, (stored[0] == 'A' ? "B" : "A") + stored.Substring(1)));
 
-			// A later run reads that file; only the reader runs (the scene's writer would write again first).
-			Play.RunWith(prefs, "wait 0.1");
-			new GameObject("Reader").AddComponent<Test>().Fetch = true;
-			string log = Play.Go("wait 0.1");
+			string log = Play.RunWith(prefs, "load 7");
 			Assert.Contains("String : In the end", log);
 			Assert.Contains("Int Tampered", log);
 			Assert.Contains("Float : 14.678", log);
