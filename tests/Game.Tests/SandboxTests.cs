@@ -22,6 +22,7 @@ public class SandboxTests
 		return Play.Run(new[] { "wait 2", "click PRIDALINStartAlert_No_Btn", "load 7", "wait 0.1" }.Concat(commands).ToArray());
 	}
 
+	/// <summary>A new prefs file in the temp folder, as Play.Run makes one.</summary>
 	static string PrefsFile() { return Path.Combine(Path.GetTempPath(), "sandbox-" + Guid.NewGuid().ToString("N") + ".prefs"); }
 
 	static bool Exists(string name)
@@ -52,18 +53,11 @@ public class SandboxTests
 	public void Job21_AWriteRunSavesTheValuesAndARunWithTheSamePrefsPrintsThem()
 	{
 		string prefs = PrefsFile();
-		try
-		{
-			Assert.DoesNotContain("String :", Play.RunWith(prefs, "load 7"));
-			string log = Play.RunWith(prefs, "load 7");
-			Assert.Contains("String : In the end", log);
-			Assert.Contains("Int : 534", log);
-			Assert.Contains("Float : 14.678", log);
-		}
-		finally
-		{
-			File.Delete(prefs);
-		}
+		Assert.DoesNotContain("String :", Play.RunWith(prefs, "load 7"));
+		string log = Play.RunWith(prefs, "load 7");
+		Assert.Contains("String : In the end", log);
+		Assert.Contains("Int : 534", log);
+		Assert.Contains("Float : 14.678", log);
 	}
 
 	[Fact]
@@ -117,7 +111,7 @@ public class SandboxTests
 	[Fact]
 	public void ObjectPoolng_ActivatesAtMostFive()
 	{
-		string log = Sandbox(Enumerable.Repeat("key A", 7).ToArray());
+		Sandbox(Enumerable.Repeat("key A", 7).ToArray());
 		Assert.Equal(5, Count("Orb(Clone)", true));
 		Assert.Equal(0, Count("Orb(Clone)", false));
 	}
@@ -126,22 +120,15 @@ public class SandboxTests
 	public void EncryptedCheck_ReportsAChangedStoredValueAsTampered()
 	{
 		string prefs = PrefsFile();
-		try
-		{
-			Play.RunWith(prefs, "load 7");
-			string stored = PlayerPrefs.GetString("IntKey");
-			string file = File.ReadAllText(prefs);
-			Assert.Contains(stored, file);
-			File.WriteAllText(prefs, file.Replace(stored, (stored[0] == 'A' ? "B" : "A") + stored.Substring(1)));
+		Play.RunWith(prefs, "load 7");
+		string stored = PlayerPrefs.GetString("IntKey");
+		string file = File.ReadAllText(prefs);
+		Assert.Contains(stored, file);
+		File.WriteAllText(prefs, file.Replace(stored, (stored[0] == 'A' ? "B" : "A") + stored.Substring(1)));
 
-			string log = Play.RunWith(prefs, "load 7");
-			Assert.Contains("String : In the end", log);
-			Assert.Contains("Int Tampered", log);
-			Assert.Contains("Float : 14.678", log);
-		}
-		finally
-		{
-			File.Delete(prefs);
-		}
+		string log = Play.RunWith(prefs, "load 7");
+		Assert.Contains("String : In the end", log);
+		Assert.Contains("Int Tampered", log);
+		Assert.Contains("Float : 14.678", log);
 	}
 }
