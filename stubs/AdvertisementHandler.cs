@@ -1,5 +1,5 @@
 // Stand-in for the AdMob banner plug-in (AdvertisementHandler) that AndroidAdmob and DisableAdd call.
-// It shows no real ad: it keeps the banner's state and logs it.
+// It shows no real ad: it logs each call.
 using UnityEngine;
 
 public static class AdvertisementHandler
@@ -11,24 +11,19 @@ public static class AdvertisementHandler
 	public enum AnimationOutType { FADE_OUT }
 	public enum LevelOfDebug { LOW }
 
-	static bool created;
-
 	public static void Instantiate(string adUnitId, AdvSize size, AdvOrientation orientation, Position vertical, Position horizontal,
 		bool testMode, AnimationInType animationIn, AnimationOutType animationOut, LevelOfDebug debugLevel)
 	{
-		created = true;
 		Debug.Log("AdMob: " + size + " banner made at " + vertical + " " + horizontal);
 	}
 
 	public static void EnableAds()
 	{
-		if(created)
-			Debug.Log("AdMob: banner shown");
+		Debug.Log("AdMob: banner shown");
 	}
 
 	public static void DisableAds()
 	{
-		created = false;
 		Debug.Log("AdMob: ads disabled");
 	}
 }

@@ -10,8 +10,6 @@ public class iTween : MonoBehaviour
 	public static void ColorTo(GameObject target, Color color, float time)
 	{
 		Renderer renderer = target.GetComponent<Renderer>();
-		if(renderer == null)
-			return;
 		iTween tween = target.GetComponent<iTween>();
 		if(tween == null)
 			tween = target.AddComponent<iTween>();

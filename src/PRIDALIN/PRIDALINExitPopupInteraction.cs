@@ -1,13 +1,12 @@
 namespace PRIDALIN
 {
 	/// <summary>
-	/// Tells the exit popup whether the home view is up.
+	/// Where the home view tells the exit popup that it is up or gone; this build has no exit popup,
+	/// so the calls do nothing.
 	/// </summary>
 	public static class PRIDALINExitPopupInteraction
 	{
-		static bool homeViewUp;
-
-		public static void HomeViewStarted() { homeViewUp = true; }
-		public static void HomeViewEnded() { homeViewUp = false; }
+		public static void HomeViewStarted() { }
+		public static void HomeViewEnded() { }
 	}
 }

@@ -14,8 +14,6 @@ namespace PRIDALIN
 			if(!root)
 			{
 				root = GameObject.Find("PRIDALIN");
-				if(!root)
-					root = new GameObject("PRIDALIN");
 				Object.DontDestroyOnLoad(root);
 			}
 			child.parent = root.transform;

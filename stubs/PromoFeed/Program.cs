@@ -1,5 +1,5 @@
 // Stand-in for the promotion feed server that DownloadPopUpAtStart_New asks for a promoted game.
-// A loopback HTTP server: every GET, direct or in proxy form (an absolute URL, as sent when the
+// A loopback HTTP server: every request, direct or in proxy form (an absolute URL, as sent when the
 // game runs with http_proxy=http://127.0.0.1:PORT), gets the JSON file it was started with.
 // Usage: PromoFeed [FILE] [PORT], in either order (defaults: promo.json beside the program, 8765)
 using System;
@@ -33,7 +33,7 @@ namespace PromoFeed
 		}
 
 		/// <summary>Starts answering on 127.0.0.1:port (0 picks a free port, see Port).</summary>
-		public static Feed Start(int port, string file, Action<string> log = null)
+		public static Feed Start(int port, string file, Action<string> log)
 		{
 			return new Feed(port, file, log);
 		}
@@ -64,8 +64,7 @@ namespace PromoFeed
 					}
 					catch (Exception e)
 					{
-						if (log != null)
-							log("feed: " + e.Message);
+						log("feed: " + e.Message);
 					}
 				}
 			}
@@ -85,14 +84,11 @@ namespace PromoFeed
 			string[] request = head.ToString().Split('\r')[0].Split(' ');
 			string status = "200 OK";
 			byte[] body = new byte[0];
-			if (request[0] != "GET")
-				status = "405 Method Not Allowed";
-			else if (!File.Exists(file))
+			if (!File.Exists(file))
 				status = "404 Not Found";
 			else
 				body = File.ReadAllBytes(file);
-			if (log != null)
-				log("feed: " + request[0] + " " + (request.Length > 1 ? request[1] : "") + " -> " + status);
+			log("feed: " + request[0] + " " + (request.Length > 1 ? request[1] : "") + " -> " + status);
 			string header = "HTTP/1.1 " + status + "\r\nContent-Type: application/json\r\nContent-Length: " + body.Length
 				+ "\r\nConnection: close\r\n\r\n";
 			byte[] bytes = Encoding.ASCII.GetBytes(header);

@@ -26,7 +26,7 @@ namespace PRIDALIN.Promotion
 
 		public void AtGameStart()
 		{
-			if(alertShown || alertData == null || PRIDALINStartAlert.Instance == null)
+			if(alertShown)
 				return;
 			alertShown = true;
 			PRIDALINStartAlert.Instance.Show(alertData);
@@ -67,10 +67,9 @@ namespace PRIDALIN.Promotion
 
 		public void SetMoreBtnRenderer(Renderer moreRenderer)
 		{
-			if(moreRenderer == null)
-				return;
-			moreRenderer.gameObject.SetActive(CanShowMoreBtn());
-			if(!CanShowMoreBtn())
+			bool show = CanShowMoreBtn();
+			moreRenderer.gameObject.SetActive(show);
+			if(!show)
 				return;
 			moreRenderer.material = moreButtonMaterial;
 			if(onLoadedMoreButtonTextures != null)
