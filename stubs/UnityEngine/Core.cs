@@ -21,7 +21,6 @@ namespace UnityEngine
 		public static implicit operator bool(Object o) { return !Dead(o); }
 		public override bool Equals(object o) { return ReferenceEquals(this, o); }
 		public override int GetHashCode() { return base.GetHashCode(); }
-		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
 		public static Object Instantiate(Object original) { return Engine.Clone(original, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Engine.Clone(original, position, rotation); }
@@ -49,11 +48,10 @@ namespace UnityEngine
 			Engine.objects.Add(this);
 		}
 		public Transform transform { get { return tr; } }
-		public GameObject gameObject { get { return this; } }
 
 		public bool activeSelf { get { return activeField; } }
 		public bool activeInHierarchy { get { return activeField && (tr.parent == null || tr.parent.gameObject.activeInHierarchy); } }
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
+		public bool active { get { return activeInHierarchy; } }
 		public void SetActive(bool value)
 		{
 			if (activeField == value) return;
@@ -139,7 +137,7 @@ namespace UnityEngine
 		internal GameObject go;
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go.transform; } }
-		public string tag { get { return go.tag; } set { go.tag = value; } }
+		public string tag { get { return go.tag; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
 		public T[] GetComponentsInChildren<T>() { return go.GetComponentsInChildren<T>(); }
@@ -189,7 +187,7 @@ namespace UnityEngine
 		}
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Vector3 localPos, scale = Vector3.one;
 		Quaternion localRot = Quaternion.identity;
@@ -237,9 +235,7 @@ namespace UnityEngine
 			}
 			if (!Engine.building) Engine.Sync(gameObject);
 		}
-		public Transform root { get { return parentField == null ? this : parentField.root; } }
 		public int GetChildCount() { return children.Count; }
-		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
 		public Transform Find(string name)
 		{

@@ -267,7 +267,6 @@ namespace UnityEngine
 				List<GameObject> all = g.transform.Subtree();
 				List<MonoBehaviour> bs = all.SelectMany(x => x.components.OfType<MonoBehaviour>()).ToList();
 				foreach (MonoBehaviour b in bs) if (b.live) { b.live = false; Call(b, "OnDisable"); }
-				foreach (MonoBehaviour b in bs) if (b.awoken && !b.destroyed) Call(b, "OnDestroy");
 				if (g.transform.parent != null) g.transform.parent.children.Remove(g.transform);
 				foreach (GameObject x in all)
 				{
@@ -283,7 +282,6 @@ namespace UnityEngine
 			{
 				MonoBehaviour b = (MonoBehaviour)comp;
 				if (b.live) { b.live = false; Call(b, "OnDisable"); }
-				if (b.awoken) Call(b, "OnDestroy");
 			}
 			if (comp != null) { comp.gameObject.components.Remove(comp); Forget(comp); }
 			o.destroyed = true;
@@ -413,7 +411,7 @@ namespace UnityEngine
 	{
 		public static int loadedLevel { get; internal set; }
 		public static string loadedLevelName { get; internal set; }
-		public static RuntimePlatform platform { get; set; }
+		public static RuntimePlatform platform { get; }
 		public static void LoadLevel(int index) { if (Known(index)) Engine.pendingLoad = index; }
 		public static void LoadLevel(string name) { LoadLevel(Engine.SceneIndex(name)); }
 		public static AsyncOperation LoadLevelAsync(int index)

@@ -183,7 +183,6 @@ namespace UnityEngine
 		public float speed = 3.5f, stoppingDistance;
 		Vector3 target;
 		bool hasTarget;
-		public Vector3 destination { get { return hasTarget ? target : transform.position; } set { SetDestination(value); } }
 		public bool SetDestination(Vector3 target) { this.target = target; hasTarget = true; return true; }
 
 		internal static void WalkAll()
