@@ -18,8 +18,9 @@ public class DustPool01 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Pressing A moves counter on only while the slot it points at is active.
-        if(PRIDALIN.InputX.GetKeyDown(KeyCode.A) && dustPool[counter].activeSelf)
+        // Pressing A moves counter on only while the slot it points at is active, and never past
+        // the last slot.
+        if(PRIDALIN.InputX.GetKeyDown(KeyCode.A) && counter < dustPool.Length - 1 && dustPool[counter].activeSelf)
         {
             counter++;
             print("Counter" + counter);

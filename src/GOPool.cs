@@ -19,9 +19,12 @@ using System.Collections.Generic;
 
         void Awake()
         {
-            //if an instance already exists, destroy this component, then assign the instance
+            //if an instance already exists, destroy this component and keep that instance, else assign this one
             if(Instance != null)
+            {
             GameObject.Destroy(this);
+            return;
+            }
 
             Instance = this;
 

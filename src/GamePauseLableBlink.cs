@@ -12,7 +12,7 @@ public class GamePauseLableBlink : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Shows this label whenever ResumeScreen is active.
+        // Shows this label whenever ResumeScreen is active and hides it once it is not.
         if (ResumeScreen.activeSelf)
         {
             if (!gameObject.activeSelf)
@@ -22,7 +22,7 @@ public class GamePauseLableBlink : MonoBehaviour
         }
         else if( !ResumeScreen.activeSelf && gameObject.activeSelf)
         {
-            gameObject.SetActive(true);
+            gameObject.SetActive(false);
         }
     }
 

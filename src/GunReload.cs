@@ -40,6 +40,7 @@ public class GunReload : MonoBehaviour
             if (tempRot <0)
             {
                 GunChange = false;
+                tempRot = 24.525f;
             }
             else
             {

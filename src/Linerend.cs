@@ -41,7 +41,7 @@ public class Linerend : MonoBehaviour {
 		void  FindLaserSource () {
 			
 			Sorce = GameObject.Find("LaserSource");
-			LaserMaterial();
+			if (Sorce) LaserMaterial();
 			
 		}
 		/// <summary>

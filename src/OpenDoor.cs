@@ -10,9 +10,9 @@ public class OpenDoor : MonoBehaviour {
 	public float Z;
 	// Use this for initialization
 	void Start () {
-		Invoke ("FindPlayer",0.01f);
-		// The first distance check runs before FindPlayer at 0.01 s, so Player must be set in the
-		// scene or that call fails.
+		FindPlayer ();
+		// Measured once here, so the first Update does not read a Distance no check has set.
+		FindDistanceFromPlayer ();
 		InvokeRepeating ("FindDistanceFromPlayer", 0f, 0.5f);
 	}
 

@@ -39,9 +39,8 @@ public class PlayerHealth : MonoBehaviour {
 
 void PlayerDamegeRecieved (int damage) {
 		
-				// The check comes before the damage is taken, so the player dies on the next hit
-				// after health drops below zero.
-				if (health < 0.0f) {
+				// A hit that takes health to zero or below ends the game.
+				if (health - damage <= 0.0f) {
 						gameObject.SetActive(false);
 						PlayerHealthBar.SetActive(false);
 			HiddenMask.SetActive(false);

@@ -86,9 +86,8 @@ public class PoolObject : MonoBehaviour
 	// Clean extra unused objects that are greater than MaxStore
 	private void Poll ()
 	{
-		// Pool.Count falls with each pop, so this removes about half the surplus per poll: with 14
-		// stored and MaxStore 10 it removes 2, leaving 12.
-		for (int i = 1; i <= Pool.Count - MaxStore; i++)
+		// Pops until MaxStore are left: with 14 stored and MaxStore 10 it removes 4.
+		while (Pool.Count > MaxStore)
 		{
 			GameObject o = Pool.Pop();
 			Destroy(o);

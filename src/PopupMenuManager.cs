@@ -44,6 +44,8 @@ public class MainSceneManager : MonoBehaviour
 		if(PRIDALINPromotion.Instance == null)
 		{
 			Application.LoadLevel(0);
+			// Start would use the missing instance, and a disabled component gets no Start.
+			enabled = false;
 			return;
 		}
 	}
@@ -135,7 +137,7 @@ public class DownloadPopUpAtStart_New :MonoBehaviour
 	private float CurrentLength;
 	public Transform GameNameParent;
 	
-	private Vector3 GameNameScale = Vector3.zero;
+	private Vector3 GameNameScale = Vector3.one;
 
 	private Vector3 StartPos;
 
@@ -213,8 +215,6 @@ public class DownloadPopUpAtStart_New :MonoBehaviour
 					
 					
 					float RelativeLength = MaximumLength/CurrentLength;
-					// GameNameScale starts at zero and z is never set, so the parent ends up with
-					// z scale 0.
 					GameNameScale.x = GameNameScale.y = RelativeLength;
 					GameNameParent.localScale = GameNameScale;
 					
@@ -342,10 +342,10 @@ public class ObjectPoolng : MonoBehaviour {
 	public GameObject prefab; // pass your game object here
 	private GameObject[] objectArray = new GameObject[5];
 	/// <summary>
-	/// Static and never lowered, so after five activations Createobject does nothing for the rest
-	/// of the run, across all instances.
+	/// Never lowered, so after five activations this pool's Createobject does nothing for the rest
+	/// of the run.
 	/// </summary>
-	public static int counter=0;
+	public int counter=0;
 	void Start ()
 	{
 		for (int i = 0; i < objectArray.Length; i++)

@@ -38,5 +38,9 @@ public class RayGun : MonoBehaviour
              	line.enabled = false;
              }
          }
+         else
+         {
+         	line.enabled = false;
+         }
     }
 }

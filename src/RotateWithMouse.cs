@@ -34,9 +34,9 @@ public class RotateWithMouse : MonoBehaviour
 			float PX = sensitivityX * Input.GetAxis("Mouse X");
 	   		float PY = sensitivityY * Input.GetAxis("Mouse Y");
 			
-			// Rotate takes degrees: sensitivity 5 and axis 1 give 5 × 0.01745 ≈ 0.087 degrees.
-			transform.Rotate(cameraTm.up, Mathf.Deg2Rad*PX );
-			transform.Rotate(cameraTm.forward, Mathf.Deg2Rad*PY );
+			// Rotate takes degrees: sensitivity 5 and axis 1 give 5 degrees.
+			transform.Rotate(cameraTm.up, PX );
+			transform.Rotate(cameraTm.forward, PY );
 		}
 	}
 }

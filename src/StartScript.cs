@@ -85,7 +85,8 @@ public class StartScript : MonoBehaviour
                 {
                     GetComponent<AudioSource>().PlayOneShot(PlaySound);
                     // Delay lets the click sound play before the menu is hidden and loading
-                    // begins.
+                    // begins; a second tap replaces the pending call, so loading starts once.
+                    CancelInvoke("InvokerAfterSound");
                     Invoke("InvokerAfterSound", 0.5f);
                 }
                 if (hit.transform.gameObject.name == "Music")

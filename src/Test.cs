@@ -24,7 +24,6 @@ public class Test : MonoBehaviour
 		{
 		
 		// Get data back from repository
-		string outData;
 		
 			// Each getter returns false when the stored entry fails verification, and that case is
 			// reported as tampered.

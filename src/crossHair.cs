@@ -11,10 +11,10 @@ public float hight;
 		
 		width=Screen.width;
 		
-		// The screen height goes into x and the width into y.
-		CrossHairPosition.x=hight;
+		// The screen width goes into x and the height into y.
+		CrossHairPosition.x=width;
 		
-		CrossHairPosition.y=width;
+		CrossHairPosition.y=hight;
 		
 		transform.localPosition=CrossHairPosition;
 

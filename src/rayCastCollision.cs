@@ -33,6 +33,7 @@ public class rayCastCollision : MonoBehaviour {
 			hitPoint=hit.point;
 			hitDust.SetActive(true);
 			hitDust.transform.position=hitPoint;
+			CancelInvoke("DisableHitDust");
 			Invoke("DisableHitDust", 0.5f);
 			
 		}

@@ -25,8 +25,8 @@ public class temp3 : MonoBehaviour {
 			}
 	
 				// Play stops other clips, so firing overrides the crossfades set earlier in this
-				// frame.
-				if (WeaponChangeScript.IsAttacking) {
+				// frame; an empty gun keeps its empty clip.
+				if (WeaponChangeScript.IsAttacking && WeaponBullets.CanFire) {
 						GetComponent<Animation>().Play ("Firing");
 				}
 		PlayBreathingAnimation ();
@@ -34,9 +34,10 @@ public class temp3 : MonoBehaviour {
 		}
 
 	private void PlayBreathingAnimation () {
-				// Breathing plays only when neither reload nor weapon change is active, so it
-				// never cuts either short.
-				if (!GetComponent<Animation> ().IsPlaying ("Reload") && !GetComponent<Animation> ().IsPlaying ("weaponchange")) {
+				// Breathing plays only when no reload, weapon change, firing or empty clip is
+				// active, so it never cuts one short.
+				if (!GetComponent<Animation> ().IsPlaying ("Reload") && !GetComponent<Animation> ().IsPlaying ("weaponchange")
+				    && !GetComponent<Animation> ().IsPlaying ("Firing") && !GetComponent<Animation> ().IsPlaying ("EmptyAnim")) {
 						GetComponent<Animation>().CrossFade("Breathing");
 				}
 		}

@@ -220,9 +220,7 @@ static class PlayScene
 
 		// ---- level props ----
 		Make.Button("Wall", null, 0, 0, 30).transform.localScale = new Vector3(60, 40, 1);
-		OpenDoor door = Picture("Door", null, 0, 0, -14).AddComponent<OpenDoor>();
-		door.Player = player.transform;
-		door.Distance = 9999;
+		Picture("Door", null, 0, 0, -14).AddComponent<OpenDoor>(); // finds the player by its tag
 		GameObject fence = Make.Button("Fence", null, -15, 0, -15);
 		fence.AddComponent<ColliderOff>().MinDiatance = 100;
 		Make.Obj("PlayerPosition").AddComponent<PlayerPosition>();

@@ -151,6 +151,7 @@ public class PlayTests
 	public void Job15_KeysMoveTouchAndMouseTurnSticksGiveOffsets()
 	{
 		Level();
+		Assert.Equal(new Vector3(800, 480, 0), Obj("CrossHair").transform.localPosition); // screen width, height
 		Play.Go("wait 0.6", "hold W 1");
 		Assert.InRange(Player.transform.position.z, 4, 6);
 		Transform view = Obj("Main Camera").transform;
@@ -307,16 +308,13 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void HealthStopsAt50AndTheHitAfterItFallsBelowZeroEndsTheGame()
+	public void HealthStopsAt50AndAHitThatTakesItToZeroEndsTheGame()
 	{
 		Level();
 		Health.health = 45;
 		Player.SendMessage("HealthRecieved", 10);
 		Assert.Equal(50, Health.health);
-		Health.health = 0;
-		Player.SendMessage("PlayerDamegeRecieved", 1);
-		Assert.Equal(-1, Health.health);
-		Assert.DoesNotContain("Scene 5", Play.Go("wait 0.02"));
+		Health.health = 1;
 		Player.SendMessage("PlayerDamegeRecieved", 1);
 		Assert.Contains("Scene 5 GameOver loaded", Play.Go("wait 0.02"));
 	}

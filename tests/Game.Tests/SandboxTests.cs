@@ -47,6 +47,11 @@ public class SandboxTests
 		Assert.False(Exists("FxBurst") || Exists("FxRoot"));
 		Assert.True(Exists("FxFade") && GameObject.Find("FxFade") == null);
 		Assert.NotNull(GameObject.Find("FxKeep"));
+
+		Engine.Objects.First(o => o.name == "Dust7").SetActive(true); // every slot active: A stops at the last one
+		log = Play.Go("key A", "key A");
+		Assert.DoesNotContain("Counter8", log);
+		Assert.DoesNotContain("Exception", log);
 	}
 
 	[Fact]
@@ -76,6 +81,17 @@ public class SandboxTests
 	}
 
 	[Fact]
+	public void Job22_TheRayGunBeamShowsWhileUIsHeldOverAHitAndGoesOutWhenTheMouseRayMisses()
+	{
+		Sandbox("tap 400 240");
+		Input.SetKey(KeyCode.U, true);
+		Play.Go("wait 0.1");
+		Assert.True(Engine.Objects.First(o => o.name == "RayGun").GetComponent<LineRenderer>().enabled);
+		Play.Go("tap 8000 240"); // far right of the screen: past the wall's edge
+		Assert.False(Engine.Objects.First(o => o.name == "RayGun").GetComponent<LineRenderer>().enabled);
+	}
+
+	[Fact]
 	public void GOPool_PopsByPrefabNameAndTakesBack_UnknownNamesGiveNullOrAnError()
 	{
 		Sandbox();
@@ -97,15 +113,12 @@ public class SandboxTests
 	}
 
 	[Fact]
-	public void PoolObject_TrimsToMaxStoreOverPolls_RemovingAboutHalfTheSurplusEachTime()
+	public void PoolObject_TrimsToMaxStoreAtEachPoll()
 	{
 		Sandbox();
 		Assert.Equal(14, Count("Debris", false));
-		foreach (int stored in new[] { 12, 11, 10, 10 })
-		{
-			Play.Go("wait 1");
-			Assert.Equal(stored, Count("Debris", false));
-		}
+		Play.Go("wait 1");
+		Assert.Equal(10, Count("Debris", false));
 	}
 
 	[Fact]

@@ -62,8 +62,8 @@ namespace PRIDALIN.Promotion
 			//If instance already exists and it's not this:
 			else if (Instance != this) 
 				
-				//Then destroy this. This enforces our singleton pattern, meaning there can only ever be one instance of this script
-				Destroy (this);    
+				//Then destroy its object. This enforces our singleton pattern, meaning there can only ever be one instance of this script
+				Destroy (gameObject);    
 	    }
 		// Use this for initialization
 		void Start ()
