@@ -84,11 +84,12 @@ public class SandboxTests
 	public void Job22_TheRayGunBeamShowsWhileUIsHeldOverAHitAndGoesOutWhenTheMouseRayMisses()
 	{
 		Sandbox("tap 400 240");
+		LineRenderer beam = GameObject.Find("RayGun").GetComponent<LineRenderer>();
 		Input.SetKey(KeyCode.U, true);
 		Play.Go("wait 0.1");
-		Assert.True(Engine.Objects.First(o => o.name == "RayGun").GetComponent<LineRenderer>().enabled);
+		Assert.True(beam.enabled);
 		Play.Go("tap 8000 240"); // far right of the screen: past the wall's edge
-		Assert.False(Engine.Objects.First(o => o.name == "RayGun").GetComponent<LineRenderer>().enabled);
+		Assert.False(beam.enabled);
 	}
 
 	[Fact]
