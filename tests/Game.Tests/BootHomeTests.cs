@@ -7,8 +7,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Boot (scene 0) and home (scene 1): jobs 1-4, 18 and 19 of JOBS.md, then the rules of the SDK's
-/// own code (InputX, promotion, start alert) and of the promotion feed.
+/// Boot (scene 0) and home (scene 1), then the rules of the SDK's own code (InputX, promotion,
+/// start alert) and of the promotion feed.
 /// </summary>
 public class BootHomeTests
 {

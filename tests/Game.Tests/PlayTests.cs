@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The play levels (scenes 3 and 4): jobs 9-16 and 22, then the rules they rest on.
+/// The play levels (scenes 3 and 4), then the rules they rest on.
 /// </summary>
 public class PlayTests
 {
@@ -36,7 +36,7 @@ public class PlayTests
 	const string TurnToWall = "swipe 420 240 800 240 0.5";
 
 	[Fact]
-	public void Job9_SavedWeaponsAreTheLoadoutAndSwitchInTurn()
+	public void SavedWeaponsAreTheLoadoutAndSwitchInTurn()
 	{
 		string shop = Play.Run("wait 2", "click PRIDALINStartAlert_No_Btn", "click Start", "wait 2", "click inventory", "click LetsKill", "wait 1.5");
 		Assert.Contains("Scene 3 Level1 loaded", shop);
@@ -53,7 +53,7 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void Job10_EachShotTakesARoundAndReloadRefills()
+	public void EachShotTakesARoundAndReloadRefills()
 	{
 		Level();
 		GameObject gun = Obj("4SmallGun01");
@@ -76,7 +76,7 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void Job11_AZombieHitBleedsAndScoresAnyOtherHitRaisesDust()
+	public void AZombieHitBleedsAndScoresAnyOtherHitRaisesDust()
 	{
 		Level();
 		Play.Go("click Attack");
@@ -95,7 +95,7 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void Job12_ZombiesComeInWavesWalkUpAndAttack()
+	public void ZombiesComeInWavesWalkUpAndAttack()
 	{
 		Level();
 		Assert.Equal(new[] { 0, 2, 4 }, Enumerable.Range(0, 12).Where(i => Zombie(i).activeSelf));
@@ -110,7 +110,7 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void Job13_AHitFlashesAndGrowsTheBarAPickupHealsAndDeathEndsTheGame()
+	public void AHitFlashesAndGrowsTheBarAPickupHealsAndDeathEndsTheGame()
 	{
 		Level();
 		float health = Health.health;
@@ -137,7 +137,7 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void Job14_SavedCoinsShowAndACoinPickupAddsTen()
+	public void SavedCoinsShowAndACoinPickupAddsTen()
 	{
 		Level(coins: 100);
 		Assert.Equal("100", Text("CoinText"));
@@ -148,7 +148,7 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void Job15_KeysMoveTouchAndMouseTurnSticksGiveOffsets()
+	public void KeysMoveTouchAndMouseTurnSticksGiveOffsets()
 	{
 		Level();
 		Assert.Equal(new Vector3(800, 480, 0), Obj("CrossHair").transform.localPosition); // screen width, height
@@ -167,7 +167,7 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void Job16_PauseStopsTimeResumePlayReplayAndHome()
+	public void PauseStopsTimeResumePlayReplayAndHome()
 	{
 		Level();
 		Play.Go("key Escape");
@@ -193,7 +193,7 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void Job22_LevelPropsDoWhatTheirCommentsSay()
+	public void LevelPropsDoWhatTheirCommentsSay()
 	{
 		string start = Level("4SmallGun01#1AssaultRifle01#");
 		Assert.Contains("AdMob: banner shown", start);

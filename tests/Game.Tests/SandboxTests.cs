@@ -5,8 +5,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Scene 7, the sandbox: jobs 20 (effect pools), 21 (encrypted prefs check) and 23 (debug keys),
-/// then the rules of the pools and of the encrypted check.
+/// Scene 7, the sandbox: effect pools, the encrypted prefs check and the debug keys, then the rules
+/// of the pools and of the encrypted check.
 /// </summary>
 public class SandboxTests
 {
@@ -31,7 +31,7 @@ public class SandboxTests
 	}
 
 	[Fact]
-	public void Job20_PoolsHandOutObjectsAndEffectsEndThemselves()
+	public void PoolsHandOutObjectsAndEffectsEndThemselves()
 	{
 		string log = Sandbox("key A", "key A", "key A", "key B");
 		Assert.Contains("Counter1", log);
@@ -55,7 +55,7 @@ public class SandboxTests
 	}
 
 	[Fact]
-	public void Job21_AWriteRunSavesTheValuesAndARunWithTheSamePrefsPrintsThem()
+	public void AWriteRunSavesTheValuesAndARunWithTheSamePrefsPrintsThem()
 	{
 		string prefs = PrefsFile();
 		Assert.DoesNotContain("String :", Play.RunWith(prefs, "load 7"));
@@ -66,7 +66,7 @@ public class SandboxTests
 	}
 
 	[Fact]
-	public void Job23_DebugKeysDoWhatTheirScriptsSay()
+	public void DebugKeysDoWhatTheirScriptsSay()
 	{
 		string log = Sandbox("key Alpha2", "key Alpha2", "key Alpha1", "key G", "key N", "wait 0.1", "key B");
 		foreach (string line in new[] { "Added", "Gameobject  Cube1", "fds0", "->Test1XTest2X", "WeaponNo1", "==>1", "Random No ",
@@ -81,7 +81,7 @@ public class SandboxTests
 	}
 
 	[Fact]
-	public void Job22_TheRayGunBeamShowsWhileUIsHeldOverAHitAndGoesOutWhenTheMouseRayMisses()
+	public void TheRayGunBeamShowsWhileUIsHeldOverAHitAndGoesOutWhenTheMouseRayMisses()
 	{
 		Sandbox("tap 400 240");
 		LineRenderer beam = GameObject.Find("RayGun").GetComponent<LineRenderer>();

@@ -3,8 +3,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The shop (scene 2), level selection (6) and game over (5): jobs 5-8 and 17 of JOBS.md, then the
-/// rules they rest on. Showcase order: 4SmallGun01 (500), 3ShotGun01 (600), 2MachineGun01 (700),
+/// The shop (scene 2), level selection (6) and game over (5), then the rules they rest on.
+/// Showcase order: 4SmallGun01 (500), 3ShotGun01 (600), 2MachineGun01 (700),
 /// 1AssaultRifle01 (1000), 4SmallGun02, ... 1AssaultRifle06 (index 23).
 /// </summary>
 public class ShopTests
@@ -33,7 +33,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void Job5_BrowseWeapons_OneAtATimeWrappingBothWays_TextsFollowTheTag()
+	public void BrowseWeapons_OneAtATimeWrappingBothWays_TextsFollowTheTag()
 	{
 		string start = Game(null, -1, "load 2", "wait 1", "show");
 		Assert.Contains("AdMob: ads disabled", start);
@@ -61,7 +61,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void Job6_NewPlayerBuysWith500Coins_NameSavedPriceTakenMissionButtonShown()
+	public void NewPlayerBuysWith500Coins_NameSavedPriceTakenMissionButtonShown()
 	{
 		string before = Game(null, -1, "load 2", "wait 1", "show");
 		Assert.False(Has(before, "button LetsKill"));
@@ -76,7 +76,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void Job7_LetsKillLocksTheButtonsAndLoadsScene3_BackLoadsHome()
+	public void LetsKillLocksTheButtonsAndLoadsScene3_BackLoadsHome()
 	{
 		string loading = Game("4SmallGun02#", 100, "load 2", "wait 1", "click LetsKill", "wait 0.4", "show");
 		Assert.Contains("Sound: Click (volume 1)", loading);
@@ -90,7 +90,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void Job8_LevelSelection_ShowsCoins_StagesLoadWithTheBar_BackLoadsHome()
+	public void LevelSelection_ShowsCoins_StagesLoadWithTheBar_BackLoadsHome()
 	{
 		string shown = Game(null, 350, "load 6", "wait 0.5", "show");
 		Assert.True(Has(shown, "text CoinText: 350"));
@@ -111,7 +111,7 @@ public class ShopTests
 	}
 
 	[Fact]
-	public void Job17_GameOverShowsScoreAndSavesCoins_PlayAgainHomeAndEscapeLeave()
+	public void GameOverShowsScoreAndSavesCoins_PlayAgainHomeAndEscapeLeave()
 	{
 		Game(null, 999);
 		ScoreScript.StaticScore = 40;
