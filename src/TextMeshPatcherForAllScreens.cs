@@ -2,11 +2,7 @@ using UnityEngine;
 
 public class TextMeshPatcherForAllScreens : MonoBehaviour {
 
-	public TextMeshPatcherForAllScreens ()
-	{
-	}
-
-	private float IdealScreenWeight = 2000;
+	private float IdealScreenWidth = 2000;
 
 	// Use this for initialization
 	void Start () {
@@ -16,7 +12,7 @@ public class TextMeshPatcherForAllScreens : MonoBehaviour {
 		{
 			// Font size is scaled by screen width against 2000 pixels and truncated, e.g. at width
 			// 1000 a size of 40 becomes 20.
-			txt.fontSize = (int)((double)((double)currentScreenWidth / (double)this.IdealScreenWeight) * (double)txt.fontSize);   
+			txt.fontSize = (int)((double)currentScreenWidth / IdealScreenWidth * txt.fontSize);   
 		}
 
 	}
