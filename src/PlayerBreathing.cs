@@ -44,8 +44,7 @@ public class PlayerBreathing : MonoBehaviour {
 				LastPosition = transform.position;
 				// Skips the speed update on a frame of ten seconds or longer.
 				if (Time.deltaTime < 10.0f) {
-						float speed = Distance / Time.deltaTime;
-						CurrentSpeed = speed;
+						CurrentSpeed = Distance / Time.deltaTime;
 		}
 	}
 }

@@ -105,8 +105,7 @@ public class WeaponSwitch : MonoBehaviour {
 	/// </summary>
 	private void GetInventory () {
 		temp=PlayerPrefs.GetString("ItemAdded");
-		string[] gg=temp.Split('*');
-			wwww=gg;
+		wwww=temp.Split('*');
 		}
 		
 	

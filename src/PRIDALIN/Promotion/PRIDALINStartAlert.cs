@@ -142,8 +142,8 @@ namespace PRIDALIN.Promotion
 			No.text = alertData.buttonNoText;
 			Yes.text = alertData.buttonYesText;
 					
-			No.name = (string)("PRIDALINStartAlert_No_Btn");
-			Yes.name = (string)("PRIDALINStartAlert_Yes_Btn");		
+			No.name = "PRIDALINStartAlert_No_Btn";
+			Yes.name = "PRIDALINStartAlert_Yes_Btn";		
 
 			Debug.Log("Alert message : "+alertdata.backGroundMessage);
 			// A null message, or one shorter than 4 characters, gets the default text.
